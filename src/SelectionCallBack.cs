@@ -1,0 +1,12 @@
+namespace torneTec.Visualization.PropertyGrid
+{
+    /// <summary>
+    /// Holds no state; the method argument is not kept.
+    /// </summary>
+    internal class SelectionCallBack
+    {
+        public SelectionCallBack(string method)
+        {
+        }
+    }
+}
