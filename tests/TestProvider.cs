@@ -22,6 +22,7 @@ namespace torneTec.Visualization.PropertyGrid.Tests
         public ButtonAlignmentConstants Alignment { set { _ButtonAlignment = value; } }
         public ButtonContentStyles Style { set { _ButtonStyle = value; } }
         public Image Image { set { _Image = value; } }
+        public Image TriState { set { TriStateImage = value; } }
 
         /// <summary>
         /// Gets the isTriState of every press, in order
