@@ -1,5 +1,3 @@
-using System.ComponentModel;
-
 namespace torneTec.Visualization.PropertyGrid.Tests
 {
     /// <summary>
@@ -18,14 +16,5 @@ namespace torneTec.Visualization.PropertyGrid.Tests
         {
             get { return m_Button; }
         }
-    }
-
-    /// <summary>
-    /// A selected object of the tests whose button configuration is marked read only
-    /// </summary>
-    public class ReadOnlyItem
-    {
-        [ReadOnly(true)]
-        public TestProvider Button { get; set; }
     }
 }
