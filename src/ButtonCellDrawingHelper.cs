@@ -58,7 +58,7 @@ namespace torneTec.Visualization.PropertyGrid
                     // tristate.
                     for (int i = 1; i < m_ButtonProviders.Length && !result; i++)
                     {
-                        if (m_ButtonProviders[0].CompareTo(m_ButtonProviders[i]) != 0)
+                        if (m_ButtonProviders[i] == null || m_ButtonProviders[0].CompareTo(m_ButtonProviders[i]) != 0)
                             result = true;
                     }
                 }
@@ -108,7 +108,7 @@ namespace torneTec.Visualization.PropertyGrid
             get
             {
                 string result = "";
-                if (m_ButtonProviders != null)
+                if (m_ButtonProviders != null && m_ButtonProviders[0] != null)
                 {
                     // With several selected objects, differing texts give an empty string instead
                     // of the first object's text. That is how a mixed selection shows up in the
@@ -117,7 +117,7 @@ namespace torneTec.Visualization.PropertyGrid
                     bool setResult = true;
                     for (int i = 1; i < m_ButtonProviders.Length && setResult != false; i++)
                     {
-                        if (result.CompareTo(m_ButtonProviders[i]._Text) != 0)
+                        if (m_ButtonProviders[i] == null || result.CompareTo(m_ButtonProviders[i]._Text) != 0)
                         {
                             result = "";
                             setResult = false;
@@ -138,7 +138,7 @@ namespace torneTec.Visualization.PropertyGrid
             {
                 string result = "";
 
-                if (m_ButtonProviders != null)
+                if (m_ButtonProviders != null && m_ButtonProviders[0] != null)
                 {
                     // As with the cell text, the button caption becomes empty as soon as two
                     // selected objects disagree.
@@ -147,7 +147,7 @@ namespace torneTec.Visualization.PropertyGrid
                     bool setResult = true;
                     for (int i = 1; i < m_ButtonProviders.Length && setResult != false; i++)
                     {
-                        if (result.CompareTo(m_ButtonProviders[i]._ButtonText) != 0)
+                        if (m_ButtonProviders[i] == null || result.CompareTo(m_ButtonProviders[i]._ButtonText) != 0)
                         {
                             result = "";
                             setResult = false;
@@ -232,7 +232,7 @@ namespace torneTec.Visualization.PropertyGrid
                     bool setResult = true;
                     for (int i = 1; i < m_ButtonProviders.Length && setResult != false; i++)
                     {
-                        if (result != m_ButtonProviders[i]._Active)
+                        if (m_ButtonProviders[i] == null || result != m_ButtonProviders[i]._Active)
                         {
                             result = false;
                             setResult = false;
@@ -255,7 +255,7 @@ namespace torneTec.Visualization.PropertyGrid
                 // depends on this while providers are reset.
                 ButtonAlignmentConstants result = ButtonAlignmentConstants.Right;
 
-                if (m_ButtonProviders != null && m_ButtonProviders.Length > 0)
+                if (m_ButtonProviders != null && m_ButtonProviders.Length > 0 && m_ButtonProviders[0] != null)
                 {
                     result = m_ButtonProviders[0]._ButtonAlignment;
                 }
@@ -334,10 +334,11 @@ namespace torneTec.Visualization.PropertyGrid
             {
                 bool result = false;
 
-                // Read-only blocks the button only when the providers do not all allow pressing.
-                // This indexes m_ButtonProviders directly, so the array must be non-null before
-                // any mouse, key or paint call.
-                if (!IsButtonEnabled || !IsActive || (m_ButtonProviders[0] != null && !IsButtonPressAlwaysAllowed && m_PropertyHolder.IsReadOnlyByDependencies))
+                // An object without a provider disables the button; it is checked first, before the
+                // flags read the providers. Read-only blocks the button only when the providers do
+                // not all allow pressing. The array must be non-null before any mouse, key or
+                // paint call.
+                if (Array.IndexOf(m_ButtonProviders, null) >= 0 || !IsButtonEnabled || !IsActive || (!IsButtonPressAlwaysAllowed && m_PropertyHolder.IsReadOnlyByDependencies))
                     result = true;
 
                 return result;
@@ -352,8 +353,9 @@ namespace torneTec.Visualization.PropertyGrid
             get
             {
                 // Only the first provider decides the style, even when the selection is mixed. The
-                // property requires a non-null, non-empty provider array.
-                return m_ButtonProviders[0]._ButtonStyle;
+                // property requires a non-empty provider array; without a first provider the
+                // style is a provider's default, TextOnButton.
+                return m_ButtonProviders[0] != null ? m_ButtonProviders[0]._ButtonStyle : ButtonContentStyles.TextOnButton;
             }
         }
 
@@ -491,7 +493,7 @@ namespace torneTec.Visualization.PropertyGrid
             {
                 Image image = null;
 
-                if (m_ButtonProviders != null && m_ButtonProviders.Length > 0)
+                if (m_ButtonProviders != null && m_ButtonProviders.Length > 0 && m_ButtonProviders[0] != null)
                 {
                     // A mixed selection shows the first provider's tristate image instead of its
                     // own image.

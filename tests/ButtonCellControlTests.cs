@@ -186,6 +186,21 @@ namespace torneTec.Visualization.PropertyGrid.Tests
         }
 
         [Fact]
+        public void ObjectWithoutAProvider_DrawsAndIgnoresPresses()
+        {
+            TestProvider besideNone = new TestProvider();
+
+            foreach (ButtonCellControl cell in new[] { Cell(new List<bool>(), new Item(null)), Cell(new List<bool>(), new Item(besideNone), new Item(null)) })
+            {
+                Paint(cell);
+                Raise(cell, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 198, 10, 0));
+                Click(cell, 198, 198);
+            }
+
+            Assert.Empty(besideNone.Presses);
+        }
+
+        [Fact]
         public void LeftAlignment_PutsTheButtonAtTheCellsLeft()
         {
             TestProvider provider = new TestProvider { Style = ButtonContentStyles.DropDown, Alignment = ButtonAlignmentConstants.Left };
