@@ -604,9 +604,9 @@ namespace torneTec.Visualization.PropertyGrid
             {
                 m_ButtonRect = m_TextRect = m_CellBounds;
                 m_ButtonRect.Width = imageWidth;
-                // Only X is moved, so the text rectangle keeps the full cell width and runs past
-                // the cell's right edge by the button width.
+                // The text rectangle starts after the button and ends at the cell's right edge.
                 m_TextRect.X = m_ButtonRect.Right;
+                m_TextRect.Width = m_CellBounds.Width - imageWidth;
             }
         }
 
