@@ -578,16 +578,16 @@ namespace torneTec.Visualization.PropertyGrid
         {
             // This is the button width in pixels and the default for unknown styles. The text area
             // gets the rest of the cell.
-            int imageWidth = 20;
+            int buttonWidth = 20;
 
             if (ButtonStyle == ButtonContentStyles.TextOnButton) //Use PushButton text as width
-                imageWidth = Math.Min(TextRenderer.MeasureText(ButtonText, m_Owner.Font).Width + 5, m_CellBounds.Width);
+                buttonWidth = Math.Min(TextRenderer.MeasureText(ButtonText, m_Owner.Font).Width + 5, m_CellBounds.Width);
             else if (ButtonStyle == ButtonContentStyles.ImageOnButton)
-                imageWidth = ImageWidth + 10; //width of the image + borders
+                buttonWidth = ImageWidth + 10; //width of the image + borders
             else if (ButtonStyle == ButtonContentStyles.Icon)
-                imageWidth = ImageWidth + 4; //width of the image + borders
+                buttonWidth = ImageWidth + 4; //width of the image + borders
             else if (ButtonStyle == ButtonContentStyles.DropDown)
-                imageWidth = 17; //default width of a combobox button
+                buttonWidth = 17; //default width of a combobox button
 
             // With Right alignment the text fills the left part, for example a 200-wide cell and a
             // 17-wide dropdown give text 0..183 and button 183..200. With other alignments the
@@ -596,17 +596,17 @@ namespace torneTec.Visualization.PropertyGrid
             {
                 // Both rectangles start as copies of the cell, so height and Y follow the cell.
                 m_ButtonRect = m_TextRect = m_CellBounds;
-                m_TextRect.Width = m_CellBounds.Width - imageWidth;
+                m_TextRect.Width = m_CellBounds.Width - buttonWidth;
                 m_ButtonRect.X = m_TextRect.Right;
-                m_ButtonRect.Width = imageWidth;
+                m_ButtonRect.Width = buttonWidth;
             }
             else
             {
                 m_ButtonRect = m_TextRect = m_CellBounds;
-                m_ButtonRect.Width = imageWidth;
+                m_ButtonRect.Width = buttonWidth;
                 // The text rectangle starts after the button and ends at the cell's right edge.
                 m_TextRect.X = m_ButtonRect.Right;
-                m_TextRect.Width = m_CellBounds.Width - imageWidth;
+                m_TextRect.Width = m_CellBounds.Width - buttonWidth;
             }
         }
 
