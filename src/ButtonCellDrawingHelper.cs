@@ -663,7 +663,7 @@ namespace torneTec.Visualization.PropertyGrid
                             // at near/far.
                             m_StringFormat.Alignment = StringAlignment.Center;
                             m_StringFormat.LineAlignment = StringAlignment.Center;
-                            e.Graphics.DrawString(ButtonText, m_Owner.Font, brush, new RectangleF(m_ButtonRect.X, m_ButtonRect.Y, m_ButtonRect.Width, m_ButtonRect.Height), m_StringFormat);
+                            e.Graphics.DrawString(ButtonText, m_Owner.Font, brush, m_ButtonRect, m_StringFormat);
                         }
                         else
                         {
@@ -725,7 +725,7 @@ namespace torneTec.Visualization.PropertyGrid
                                     if (!IsActive)
                                         ControlPaint.DrawImageDisabled(e.Graphics, img, imageRect.X, imageRect.Y, Color.Gray);
                                     else
-                                        e.Graphics.DrawImage(Image, imageRect);
+                                        e.Graphics.DrawImage(img, imageRect);
                                 }
                                 else
                                 {
